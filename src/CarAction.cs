@@ -12,7 +12,7 @@ public class CarAction : MonoBehaviour
 {
     /// <summary>
     /// Shared counter: log drop index in lakdaPdvaniMethod and bonus display value in count, reset
-    /// to 0 by the start and log triggers.
+    /// to 0 by the start and log triggers and before the bonus count.
     /// </summary>
     int i;
     /// <summary>
@@ -355,6 +355,8 @@ public class CarAction : MonoBehaviour
             }
         }
 
+        // The bonus count starts from 0, whatever the log drops left in the shared counter.
+        i = 0;
         // Level Success Panel active 
         if (PlayerPrefs.GetInt("LevelID", 0) < 9)
         {
@@ -368,8 +370,6 @@ public class CarAction : MonoBehaviour
                 InputSystem.instance.lavel_complete_panel.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(0).gameObject.GetComponent<Text>().text = "Time  : " + TimerDown.Instance.minutes.ToString("00") + ":" + Mathf.FloorToInt(TimerDown.Instance.seconds).ToString("00");
                 InputSystem.instance.lavel_complete_panel.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(1).gameObject.GetComponent<Text>().text = "Star  :   " + PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")).ToString();
                 StartCoroutine(count_score(InputSystem.instance.lavel_complete_panel.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(2).gameObject.GetComponent<Text>()));
-                // count starts animating from the shared i, which may still hold the log counter
-                // value if logs were dropped.
                 StartCoroutine(count(InputSystem.instance.lavel_complete_panel.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(1).GetChild(3).gameObject.GetComponent<Text>()));
                 print("bonus---------------- >? " + bonus.ToString());
                 // Written at once, then overwritten frame by frame by count until the final step.

@@ -908,16 +908,15 @@ public class Homemanager : MonoBehaviour
     {
         total_coin_star_dis.text = PlayerPrefs.GetInt("TotalCoins",0).ToString();
         print("your_best_time" + PlayerPrefs.GetInt("LevelID")+" -------------------------------------------------- " + PlayerPrefs.GetString("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")));
-        // An empty best-time string, which is also what a missing key gives, is shown as 0
-        // seconds.
-        if (PlayerPrefs.GetString("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")).ToString().Equals(string.Empty))
+        // The best time is stored as an int; a missing key reads as 0 and is shown as 0 seconds.
+        if (PlayerPrefs.GetInt("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")) == 0)
         {
             star_Description_panel.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Best Time : 0 Seconds";
             star_Description_panel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "LEVEL "+(PlayerPrefs.GetInt("LevelID")+1);
         }
         else
         {
-            star_Description_panel.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Best Time : " + PlayerPrefs.GetString("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")) + " Seconds";
+            star_Description_panel.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Best Time : " + PlayerPrefs.GetInt("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")) + " Seconds";
             star_Description_panel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "LEVEL " + (PlayerPrefs.GetInt("LevelID") + 1);
         }
 
