@@ -147,6 +147,7 @@ public class Scenes
         home.handling_value = new[] { 70, 90, 80, 110, 130 };
         home.logo = UI("logo", menu, typeof(Image));
         home.car_position = Make("car_position", menu).transform;
+        home.car_position.localPosition = new Vector3(0, 0, 5);
         home.UIObject_arrow = UI("UIObject_arrow", menu, typeof(Animator));
         home.nextBtn = UI("nextBtn", menu, typeof(Button));
         home.prevBtn = UI("prevBtn", menu, typeof(Button));

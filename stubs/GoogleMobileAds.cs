@@ -52,9 +52,9 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             ad_unit = adUnitId;
-            if (!AdRequest.no_fill)
+            loaded = !AdRequest.no_fill;
+            if (loaded)
             {
-                loaded = true;
                 OnAdLoaded?.Invoke(this, EventArgs.Empty);
             }
         }
