@@ -200,8 +200,7 @@ namespace UnityEngine
 
         internal static Coroutine Run(MonoBehaviour owner, IEnumerator routine, string method)
         {
-            Coroutine c = new Coroutine { owner = owner, method = method };
-            c.routines.Push(routine);
+            Coroutine c = new Coroutine { owner = owner, method = method, routine = routine };
             coroutines.Add(c);
             Step(c);
             return c;
@@ -227,11 +226,10 @@ namespace UnityEngine
 
         static void Step(Coroutine c)
         {
-            IEnumerator routine = c.routines.Peek();
             bool more;
             try
             {
-                more = routine.MoveNext();
+                more = c.routine.MoveNext();
             }
             catch (Exception e)
             {
@@ -244,7 +242,7 @@ namespace UnityEngine
                 c.done = true;
                 return;
             }
-            c.waiting = routine.Current;
+            c.waiting = c.routine.Current;
             c.frame = frame;
             if (c.waiting is WaitForSeconds wait)
             {

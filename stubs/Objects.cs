@@ -193,7 +193,7 @@ namespace UnityEngine
         [NonSerialized] public GameObject gameObject;
 
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
@@ -235,7 +235,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal string method;
-        internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal object waiting;
         internal float resume_at;
         internal int frame;

@@ -122,13 +122,11 @@ namespace UnityEngine
     public class WWW
     {
         public static bool online;
-        public string url;
         public string error;
         public bool isDone = true;
 
         public WWW(string url)
         {
-            this.url = url;
             error = online ? null : "no connection";
         }
     }
