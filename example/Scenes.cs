@@ -60,9 +60,9 @@ public class Scenes
         return label;
     }
 
-    static GameObject Trigger(string tag, GameObject parent = null)
+    static GameObject Trigger(string tag)
     {
-        GameObject go = Make(tag, parent, typeof(BoxCollider));
+        GameObject go = Make(tag, null, typeof(BoxCollider));
         go.tag = tag;
         return go;
     }

@@ -261,9 +261,9 @@ namespace UnityEngine
             {
                 for (Type t = from.GetType(); t != null; t = t.BaseType)
                 {
+                    bool engine_field = t.Assembly == typeof(Engine).Assembly;
                     foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        bool engine_field = t.Assembly == typeof(Engine).Assembly;
                         if (!field.IsNotSerialized && (engine_field || field.IsPublic))
                         {
                             field.SetValue(to, Remap(field.GetValue(from), map));

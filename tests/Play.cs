@@ -1,6 +1,5 @@
 using System.IO;
 using System.Threading;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
