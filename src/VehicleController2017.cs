@@ -124,23 +124,23 @@ public class VehicleController2017 : MonoBehaviour
 
             // Cars 0 to 2 use two exhaust flames and car 3 uses four, so Exhust_Fire_Flame needs
             // four entries for that car.
-            if (PlayerPrefs.GetInt("CarID", 0) == 0)
+            if (PlayerPrefs.GetInt("MYCarID", 0) == 0)
             {
                 instance.Exhust_Fire_Flame[0].SetActive(true);
                 instance.Exhust_Fire_Flame[1].SetActive(true);
             }
-            if (PlayerPrefs.GetInt("CarID", 0) == 1)
+            if (PlayerPrefs.GetInt("MYCarID", 0) == 1)
             {
                 instance.Exhust_Fire_Flame[0].SetActive(true);
                 instance.Exhust_Fire_Flame[1].SetActive(true);
             }
-            if (PlayerPrefs.GetInt("CarID", 0) == 2)
+            if (PlayerPrefs.GetInt("MYCarID", 0) == 2)
             {
                 instance.Exhust_Fire_Flame[0].SetActive(true);
                 instance.Exhust_Fire_Flame[1].SetActive(true);
             }
 
-            if (PlayerPrefs.GetInt("CarID", 0) == 3)
+            if (PlayerPrefs.GetInt("MYCarID", 0) == 3)
             {
                 instance.Exhust_Fire_Flame[0].SetActive(true);
                 instance.Exhust_Fire_Flame[1].SetActive(true);

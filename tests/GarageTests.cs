@@ -1,3 +1,4 @@
+using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -73,6 +74,20 @@ public class GarageTests
             Do("tap Homemanager.PrevCar", "wait 0.52");
             Assert.Equal(id, Pref("MYCarID"));
         }
+    }
+
+    [Fact]
+    public void The_car_on_show_lights_its_own_exhaust_flames_while_another_is_saved()
+    {
+        Garage(() =>
+        {
+            PlayerPrefs.SetInt("Car3", 3);
+            PlayerPrefs.SetInt("CarID", 3);
+            PlayerPrefs.SetInt("MYCarID", 3);
+        });
+        Do("tap Homemanager.PrevCar", "wait 0.6");
+        Assert.Equal("Car2(Clone)", Car.gameObject.name);
+        Assert.True(Car.Exhust_Fire_Flame.All(flame => flame.activeSelf));
     }
 
     [Fact]
