@@ -66,6 +66,7 @@ public class CarAction : MonoBehaviour
             // Unlocks the next level before LevelID is incremented in levelComplete, so the key
             // uses LevelID + 1.
             PlayerPrefs.SetInt("LockLevelID" + (PlayerPrefs.GetInt("LevelID", 0) + 1), 0);
+            PlayerPrefs.SetInt("SpawnPointNo", 0);
             // Sound 0 means sound is on; any other value keeps the car sound silent.
             if (PlayerPrefs.GetInt("Sound", 0) == 0)
             {

@@ -308,6 +308,7 @@ public class Homemanager : MonoBehaviour
             print("LockLevelID --- > " + PlayerPrefs.GetInt("LockLevelID" + level_id));
             loader_level_scn.SetActive(true);
             PlayerPrefs.SetInt("LevelID", level_id);
+            PlayerPrefs.SetInt("SpawnPointNo", 0);
 
 
             int level_ID = PlayerPrefs.GetInt("LevelID");

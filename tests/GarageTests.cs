@@ -182,6 +182,7 @@ public class GarageTests
         {
             PlayerPrefs.SetInt("LockLevelID1", 0);
             PlayerPrefs.SetInt("LevelStr0", 2);
+            PlayerPrefs.SetInt("SpawnPointNo", 1);
         });
         Do("tap Homemanager.SetTrue LevelCanvas", "tap Homemanager.SetTrue level_panel", "wait 0.04");
         Assert.Equal(0, Pref("LockLevelID0"));
@@ -198,8 +199,9 @@ public class GarageTests
         Do("tap Homemanager.SelectLevel 1");
         Assert.True(Shown("loader_level_scn"));
         Assert.Equal(1, Pref("LevelID"));
-        Do("wait 0.02");
+        Do("wait 0.1");
         Assert.Equal("tarrein", Engine.scene_name);
+        Assert.Equal(0, Car.transform.position.z);
     }
 
     [Fact]

@@ -24,7 +24,7 @@ public class LevelTests
     [Fact]
     public void Level_start_spawns_the_car_clears_the_flags_and_runs_the_clock()
     {
-        Level(0, () =>
+        Garage(() =>
         {
             PlayerPrefs.SetInt("CarID", 1);
             PlayerPrefs.SetInt("SpawnPointNo", 1);
@@ -33,6 +33,7 @@ public class LevelTests
                 PlayerPrefs.SetInt(flag, 1);
             }
         });
+        Do("tap Homemanager.clickOnContinus", "wait 0.1");
         LevelLoad load = LevelLoad.instance;
         Assert.Equal("Car1(Clone)", GameObject.FindGameObjectWithTag("Player").name);
         Assert.Equal(150, Car.transform.position.z);
@@ -159,9 +160,10 @@ public class LevelTests
     {
         Level(0);
         WaitFor(() => Pref("FireBase_Avail") == 1);
-        Do("enter Start", "enter LakdaPdvanoTag", "wait 17");
+        Do("enter Start", "enter SavePoint", "enter LakdaPdvanoTag", "wait 17");
         Finish(30, 5);
         Assert.Equal(0, Pref("LockLevelID1"));
+        Assert.Equal(0, Pref("SpawnPointNo"));
         Assert.Equal(RigidbodyConstraints.FreezeAll, Body.constraints);
         Assert.Equal(30, Pref("Yore_Best_Time_0"));
         Assert.Equal(3, Pref("LevelStr0"));
@@ -179,6 +181,9 @@ public class LevelTests
         Assert.Equal("500", Text("lavel_complete_panelBonus"));
         Assert.True(Get<Image>("lavel_complete_panelStar2").fillAmount >= 1);
         Assert.Equal(2000, Car.Wheel_Colliders[1].brakeTorque);
+        Engine.LoadScene("Garage");
+        Do("wait 0.1", "tap Homemanager.clickOnContinus", "wait 0.1");
+        Assert.Equal(0, Car.transform.position.z);
     }
 
     [Fact]
