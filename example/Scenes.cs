@@ -20,6 +20,11 @@ public class Scenes
     Sprite[] emoji_sprites = Blank(5, n => new Sprite("emoji" + (n + 2)));
     Sprite[] ad_icons = Blank(3, n => new Sprite("house_ad_icon" + n));
     Sprite[] ad_banners = Blank(3, n => new Sprite("house_ad_banner" + n));
+    AnimationClip[] customise_clips =
+    {
+        new AnimationClip("Paint_panel_open_Anim", ("paint_panel", true), ("tyre_panel", false)),
+        new AnimationClip("Tyre_panel_open_Anim", ("tyre_panel", true), ("paint_panel", false))
+    };
     GameObject[] cars;
 
     public Scenes()
@@ -167,6 +172,7 @@ public class Scenes
         home.tyre_btn = TabButton("tyre_btn", home.customise_panel);
         home.paint_panel = Slots("paint_panel", "PaintSlot", home.customise_panel);
         home.tyre_panel = Slots("tyre_panel", "TyreSlot", home.customise_panel);
+        home.customise_panel.GetComponent<Animator>().clips = customise_clips;
 
         home.LevelCanvas = Hidden(UI("LevelCanvas", canvas));
         home.level_panel = Hidden(UI("level_panel", home.LevelCanvas, typeof(SelectLevel)));

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's built-in components and assets (UnityEngine, UnityEngine.UI):
 // physics data with no simulation (nothing moves by itself), sound, animation and drawing state
-// with no output, and the UI's Image, Text and Button.
+// with no output (an animation clip only shows or hides objects), and the UI's Image, Text and
+// Button.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -102,8 +103,38 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state;
+        /// <summary>Host: the clips that the scene gives this animator, played by state name.</summary>
+        public AnimationClip[] clips = new AnimationClip[0];
 
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0) { state = stateName; }
+        /// <summary>While enabled, carries out the clip of that name at once; a clip here only
+        /// shows or hides objects.</summary>
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0)
+        {
+            state = stateName;
+            foreach (AnimationClip clip in clips)
+            {
+                if (enabled && clip.name == stateName)
+                {
+                    foreach ((string child, bool active) in clip.activity)
+                    {
+                        transform.children.Find(t => t.gameObject.name == child).gameObject.SetActive(active);
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>A scene's animation clip, with its activity curves only: each shows or hides a
+    /// child of the animator's object, by name.</summary>
+    public class AnimationClip : Object
+    {
+        public (string child, bool active)[] activity;
+
+        public AnimationClip(string name, params (string child, bool active)[] activity)
+        {
+            this.name = name;
+            this.activity = activity;
+        }
     }
 
     public class Texture : Object

@@ -161,18 +161,21 @@ public class GarageTests
     }
 
     [Fact]
-    public void Customise_tabs_animate_only_to_a_hidden_panel()
+    public void Customise_tabs_swap_the_panels_and_the_shown_tab_only_closes_the_popups()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 5000));
+        Do("tap Homemanager.Buy_ColorPaint 1", "tap Homemanager.Select_customise_menu Paint");
+        Assert.False(Shown("PaintSlot1Popup"));
+        Assert.Null(Get<Animator>("customise_panel").state);
         Do("tap Homemanager.Buy_Tyre 1", "tap Homemanager.Select_customise_menu Tyre");
         Assert.False(Shown("TyreSlot1Popup"));
-        Assert.True(Shown("tyre_btnHighlight"));
-        Assert.False(Shown("Paint_btnHighlight"));
+        Assert.True(Shown("tyre_btnHighlight") && Shown("tyre_panel"));
+        Assert.False(Shown("Paint_btnHighlight") || Shown("paint_panel"));
         Assert.Equal("Tyre", PlayerPrefs.GetString("Custom_panel"));
-        Assert.Equal("Tyre_panel_open_Anim", Get<Animator>("customise_panel").state);
         Do("tap Homemanager.Select_customise_menu Paint");
-        Assert.Equal("Tyre", PlayerPrefs.GetString("Custom_panel"));
-        Assert.Equal("Tyre_panel_open_Anim", Get<Animator>("customise_panel").state);
+        Assert.True(Shown("Paint_btnHighlight") && Shown("paint_panel"));
+        Assert.False(Shown("tyre_btnHighlight") || Shown("tyre_panel"));
+        Assert.Equal("Paint", PlayerPrefs.GetString("Custom_panel"));
     }
 
     [Fact]
