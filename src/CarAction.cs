@@ -59,7 +59,8 @@ public class CarAction : MonoBehaviour
     // Checking collision from other gameobject
     void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "finish")
+        // levelcomplete is cleared when a level starts, so only the first touch of the finish counts.
+        if (other.tag == "finish" && PlayerPrefs.GetInt("levelcomplete", 0) == 0)
         {
             PlayerPrefs.SetInt("levelcomplete", 1);
             PlayerPrefs.SetInt("time_stop", 1);
@@ -76,12 +77,13 @@ public class CarAction : MonoBehaviour
         }
 
         // Resetting i here makes the log sequence start from the first drop point each time this
-        // trigger is entered.
+        // trigger is entered; a chain still waiting is stopped, so only the new one drops logs.
         if (other.tag == "LakdaPdvanoTag")
         {
             i = 0;
+            StopCoroutine("lakdaPdvaniMethod");
             print("LakdaPdvanoTag ===================== ");
-            StartCoroutine(lakdaPdvaniMethod());
+            StartCoroutine("lakdaPdvaniMethod");
         }
 
         if (other.tag == "Start")
@@ -510,7 +512,7 @@ public class CarAction : MonoBehaviour
         // After the third drop i is 3, which ends the chain.
         if (i <= 2)
         {
-            StartCoroutine(lakdaPdvaniMethod());
+            StartCoroutine("lakdaPdvaniMethod");
         }
     }
 

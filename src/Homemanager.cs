@@ -672,11 +672,16 @@ public class Homemanager : MonoBehaviour
     }
 
     /// <summary>
-    /// Called from the confirm popup. The coin balance is not checked again here; Buy_Tyre checked
-    /// it before showing the popup. Children 2 to 4 of the slot are the lock, price and coin marks,
-    /// and they are hidden once the tyre is owned.
+    /// Called from the confirm popup, which stays open, so ownership and the coin balance are
+    /// checked again here. Children 2 to 4 of the slot are the lock, price and coin marks, and they
+    /// are hidden once the tyre is owned.
     /// </summary>
     public void buy_car_tire(int T_ID) {
+
+        if (PlayerPrefs.GetInt(PlayerPrefs.GetInt("CarID") + "Tyre" + T_ID) == 3 || PlayerPrefs.GetInt("TotalCoins") < VehicleController2017.instance.Tyre_Price[T_ID])
+        {
+            return;
+        }
 
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - VehicleController2017.instance.Tyre_Price[T_ID]);
         totalCoin.text = PlayerPrefs.GetInt("TotalCoins").ToString();
@@ -795,10 +800,14 @@ public class Homemanager : MonoBehaviour
 
 
     /// <summary>
-    /// Mirrors buy_car_tire. The coin balance was checked in Buy_ColorPaint before the popup
-    /// opened.
+    /// Mirrors buy_car_tire, checking ownership and the coin balance again.
     /// </summary>
     public void buy_car_paint_color(int C_ID) {
+
+        if (PlayerPrefs.GetInt(PlayerPrefs.GetInt("CarID") + "ColorPaint" + C_ID) == 3 || PlayerPrefs.GetInt("TotalCoins") < VehicleController2017.instance.ColorPaint_Price[C_ID])
+        {
+            return;
+        }
 
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - VehicleController2017.instance.ColorPaint_Price[C_ID]);
         totalCoin.text = PlayerPrefs.GetInt("TotalCoins").ToString();

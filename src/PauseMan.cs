@@ -49,7 +49,7 @@ public class PauseMan : MonoBehaviour
                                 btnPause.transform.GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetChild(2).GetComponent<Image>().sprite = sound_on_off_sprite[1];
                             }
 
-                            if (PlayerPrefs.GetInt("Music", 0) == 0)
+                            if (PlayerPrefs.GetInt("Sound", 0) == 0)
                             {
                                 VehicleController2017.instance.car_sound.Stop();
                             }

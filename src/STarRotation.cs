@@ -39,7 +39,8 @@ public class STarRotation : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
 
-        if (other.tag == "Player")
+        // The star's first child is hidden on the first touch, so a star counts once.
+        if (other.tag == "Player" && this.gameObject.transform.GetChild(0).gameObject.activeSelf)
         {
             this.gameObject.transform.GetChild(0).gameObject.SetActive(false);
             Destroy(Star_partical_1_1);

@@ -282,10 +282,8 @@ public class VehicleController2017 : MonoBehaviour
             if (throttleInput == 1)
             {
                 car_sound.volume = .8f;
-                // Time.deltaTime * 7 is a small fraction each frame, so the pitch sits only
-                // slightly above 1 and does not build up over time. It is recomputed from 1 on
-                // every call.
-                car_sound.pitch = ULerp(1, 1.7f, Time.deltaTime * 7);
+                // Each call moves the pitch a fraction of the way from where it is towards 1.7.
+                car_sound.pitch = ULerp(car_sound.pitch, 1.7f, Time.deltaTime * 7);
             }
             else
             {

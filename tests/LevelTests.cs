@@ -162,6 +162,7 @@ public class LevelTests
         WaitFor(() => Pref("FireBase_Avail") == 1);
         Do("enter Start", "enter SavePoint", "enter LakdaPdvanoTag", "wait 17");
         Finish(30, 5);
+        Do("enter finish", "wait 2.02");
         Assert.Equal(0, Pref("LockLevelID1"));
         Assert.Equal(0, Pref("SpawnPointNo"));
         Assert.Equal(RigidbodyConstraints.FreezeAll, Body.constraints);
