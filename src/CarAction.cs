@@ -19,7 +19,7 @@ public class CarAction : MonoBehaviour
     /// Percentage of the level's coins collected, 0 to 100 in integer steps, for example 7 of 10
     /// coins gives 70.
     /// </summary>
-    int a;
+    int coin_percent;
     float total_Driving_time;
     // Int of score that will be added amount
     int get_coin;
@@ -105,7 +105,7 @@ public class CarAction : MonoBehaviour
     IEnumerator levelComplete()
     {
         // The two second wait lets the car brake before the body is frozen in place.
-        yield return new WaitForSeconds((2));
+        yield return new WaitForSeconds(2);
 
         GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
@@ -166,12 +166,12 @@ public class CarAction : MonoBehaviour
         VehicleController2017.instance.car_sound.Stop();
 
         // Score amount count 
-        a = (PlayerPrefs.GetInt("Collected_coin", 0) * 100) / InputSystem.instance.coins_par_levels[PlayerPrefs.GetInt("LevelID", 0)];
+        coin_percent = (PlayerPrefs.GetInt("Collected_coin", 0) * 100) / InputSystem.instance.coins_par_levels[PlayerPrefs.GetInt("LevelID", 0)];
 
         // Bonus table by percentage and stars: 90 or more gives 125, 250 or 500 for one, two or
         // three stars; each lower band of 10 down to 50 lowers these by a fifth of the top value.
-        print("int a------------ >%%%%%%%%%%%55  " + a);
-        if (a >= 90)
+        print("coin_percent------------ >%%%%%%%%%%%55  " + coin_percent);
+        if (coin_percent >= 90)
         {
             if (PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")) == 1)
             {
@@ -186,7 +186,7 @@ public class CarAction : MonoBehaviour
                 bonus = 500;
             }
         }
-        else if (a >= 80)
+        else if (coin_percent >= 80)
         {
             if (PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")) == 1)
             {
@@ -201,7 +201,7 @@ public class CarAction : MonoBehaviour
                 bonus = 400;
             }
         }
-        else if (a >= 70)
+        else if (coin_percent >= 70)
         {
             if (PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")) == 1)
             {
@@ -216,7 +216,7 @@ public class CarAction : MonoBehaviour
                 bonus = 300;
             }
         }
-        else if (a >= 60)
+        else if (coin_percent >= 60)
         {
             if (PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")) == 1)
             {
@@ -231,7 +231,7 @@ public class CarAction : MonoBehaviour
                 bonus = 200;
             }
         }
-        else if (a >= 50)
+        else if (coin_percent >= 50)
         {
             if (PlayerPrefs.GetInt("LevelStr" + PlayerPrefs.GetInt("LevelID")) == 1)
             {
