@@ -156,8 +156,8 @@ public class VehicleController2017 : MonoBehaviour
         Wheel_Colliders[0].attachedRigidbody.centerOfMass = new Vector3(0, 0, 0);
         rigid = GetComponent<Rigidbody>();
         rigid.interpolation = RigidbodyInterpolation.Interpolate;
-        // The centre of mass is set to COM after line 151 zeroes it, so COM is the value that
-        // applies.
+        // The centre of mass zeroed above through the wheel collider is set to COM here, so COM
+        // is the value that applies.
         rigid.centerOfMass = COM;
         reversing = false;
     }
@@ -209,8 +209,8 @@ public class VehicleController2017 : MonoBehaviour
                     Vector3 v;
                     Wheel_Colliders[i].GetWorldPose(out v, out q);
 
-                    Wheel_Transforms[i].transform.position = v;
-                    Wheel_Transforms[i].transform.rotation = q;
+                    Wheel_Transforms[i].position = v;
+                    Wheel_Transforms[i].rotation = q;
 
                 }
 
@@ -385,7 +385,7 @@ public class VehicleController2017 : MonoBehaviour
     {
         // crashSound is set to 1 by the carjump trigger and cleared on the next carcrash contact,
         // so each jump is handled once.
-        if (collision.other.tag.ToString().Equals("carcrash") && PlayerPrefs.GetInt("crashSound") == 1)
+        if (collision.other.tag.Equals("carcrash") && PlayerPrefs.GetInt("crashSound") == 1)
         {
             if (PlayerPrefs.GetInt("Music", 1) == 1)
             {
@@ -484,11 +484,11 @@ public class VehicleController2017 : MonoBehaviour
             }
             collision.gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.right * 10, ForceMode.Impulse);
 
-            GameObject explosion = Instantiate(explosionEffect) as GameObject;
+            GameObject explosion = Instantiate(explosionEffect);
             explosion.transform.SetParent(gameObject.transform);
             // The explosion is parented to the car and placed at explosion_point's local position,
             // so explosion_point should be a direct child of the car for the offset to line up.
-            explosion.transform.localPosition = instance.explosion_point.transform.localPosition;
+            explosion.transform.localPosition = instance.explosion_point.localPosition;
             gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.up * 6000f, ForceMode.Impulse);
             gameObject.GetComponent<Rigidbody>().AddTorque(gameObject.transform.forward * -7000f, ForceMode.Impulse);
 
@@ -525,9 +525,9 @@ public class VehicleController2017 : MonoBehaviour
                 collision.gameObject.AddComponent<Rigidbody>();
             }
             collision.gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.right * -10, ForceMode.Impulse);
-            GameObject explosion = Instantiate(explosionEffect) as GameObject;
+            GameObject explosion = Instantiate(explosionEffect);
             explosion.transform.SetParent(gameObject.transform);
-            explosion.transform.localPosition = instance.explosion_point.transform.localPosition;
+            explosion.transform.localPosition = instance.explosion_point.localPosition;
 
             gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.up * 6000f, ForceMode.Impulse);
             gameObject.GetComponent<Rigidbody>().AddTorque(gameObject.transform.forward * 7000f, ForceMode.Impulse);
@@ -579,7 +579,7 @@ public class VehicleController2017 : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag.ToString().Equals("carjump"))
+        if (other.tag.Equals("carjump"))
         {
             PlayerPrefs.SetInt("crashSound", 1);
         }
@@ -593,7 +593,7 @@ public class VehicleController2017 : MonoBehaviour
             print("while touch savepoint   -------------------- SpawnPointNo--r------new----->>>" + PlayerPrefs.GetInt("SpawnPointNo"));
         }
 
-        if (other.tag.ToString().Equals("LakdaNoPull"))
+        if (other.tag.Equals("LakdaNoPull"))
         {
             if (other.gameObject.GetComponent<Rigidbody>() == null)
             {
