@@ -311,17 +311,15 @@ public class Homemanager : MonoBehaviour
             PlayerPrefs.SetInt("SpawnPointNo", 0);
 
 
-            int level_ID = PlayerPrefs.GetInt("LevelID");
-
             // Levels 0 to 4 load the "tarrein" scene and levels 5 and up load "tarrein 1". The
             // same split is used in clickOnContinus.
-            if (level_ID < 5)
+            if (level_id < 5)
             {
                 SceneManager.LoadSceneAsync("tarrein");
             }
             else
             {
-                if (level_ID >= 5)
+                if (level_id >= 5)
                 {
                     SceneManager.LoadSceneAsync("tarrein 1");
                 }
@@ -330,7 +328,7 @@ public class Homemanager : MonoBehaviour
         else
         {
             // The toast hides itself after 2.5 s.
-            toast_msg.gameObject.SetActive(true);
+            toast_msg.SetActive(true);
             StartCoroutine(Display());
             toast_msg.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Please, Complete Previous Level First.";
             print("please complete previous levels.");
@@ -340,7 +338,7 @@ public class Homemanager : MonoBehaviour
     IEnumerator Display()
     {
         yield return new WaitForSeconds(2.5f);
-        toast_msg.gameObject.SetActive(false);
+        toast_msg.SetActive(false);
     }
 
     /// <summary>
@@ -382,8 +380,8 @@ public class Homemanager : MonoBehaviour
     /// </summary>
     public void NextCar()
     {
-        nextBtn.gameObject.SetActive(false);
-        prevBtn.gameObject.SetActive(false);
+        nextBtn.SetActive(false);
+        prevBtn.SetActive(false);
 
         if (ID == 3)
         {
@@ -404,8 +402,8 @@ public class Homemanager : MonoBehaviour
 
     public void PrevCar()
     {
-        nextBtn.gameObject.SetActive(false);
-        prevBtn.gameObject.SetActive(false);
+        nextBtn.SetActive(false);
+        prevBtn.SetActive(false);
 
         // From 0 the ID is set to 4 and then decremented, so this steps 3, 2, 1, 0, 3.
         if (ID == 0)
@@ -540,9 +538,9 @@ public class Homemanager : MonoBehaviour
         // after browsing.
         Buy.transform.GetChild(0).GetComponent<Text>().text = "" + Values[ID];
 
-        Instantiate(car[ID], car_position.transform.position, car_position.transform.rotation);
-        nextBtn.gameObject.SetActive(true);
-        prevBtn.gameObject.SetActive(true);
+        Instantiate(car[ID], car_position.position, car_position.rotation);
+        nextBtn.SetActive(true);
+        prevBtn.SetActive(true);
         UIObject_arrow.GetComponent<Animator>().Play("CarSelectArrowAnim", -1, 0);
     }
 
@@ -975,12 +973,12 @@ public class Homemanager : MonoBehaviour
             if (PlayerPrefs.GetInt("ControlType", 1) == i)
             {
                 Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(0, 246, 255, 255);
-                Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(1.2f, 1.2f, 1);
+                Select_control.transform.GetChild(i).localScale = new Vector3(1.2f, 1.2f, 1);
             }
             else
             {
                 Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-                Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(0.9f, 0.9f, 1);
+                Select_control.transform.GetChild(i).localScale = new Vector3(0.9f, 0.9f, 1);
             }
         }
 
@@ -1010,10 +1008,10 @@ public class Homemanager : MonoBehaviour
         for (int j = 0; j < 5; j++)
         {
             Select_control.transform.GetChild(j).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-            Select_control.transform.GetChild(j).GetComponent<Transform>().localScale = new Vector3(0.9f, 0.9f, 1);
+            Select_control.transform.GetChild(j).localScale = new Vector3(0.9f, 0.9f, 1);
         }
         Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(0, 246, 255, 255);
-        Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(1.2f, 1.2f, 1);
+        Select_control.transform.GetChild(i).localScale = new Vector3(1.2f, 1.2f, 1);
         PlayerPrefs.SetInt("ControlType", i);
     }
 
