@@ -17,21 +17,21 @@ public class LevelLoad : MonoBehaviour
         {
             print("SpawnPointNo--r------new----->>>" + PlayerPrefs.GetInt("SpawnPointNo", 0));
 
-            int s = PlayerPrefs.GetInt("SpawnPointNo", 0);
+            int spawn_point_no = PlayerPrefs.GetInt("SpawnPointNo", 0);
 
 
-            if (s == 0)
+            if (spawn_point_no == 0)
             {
                 Instantiate(InputSystem.instance.Car[PlayerPrefs.GetInt("CarID", 0)], SpawnPoint[0].position, SpawnPoint[0].rotation);
 
-                GameObject MainCamera =Instantiate(InputSystem.instance.MainCamera);
+                Instantiate(InputSystem.instance.MainCamera);
             }
             else
             {
-                SpawnPoint[s].gameObject.SetActive(false);
+                SpawnPoint[spawn_point_no].gameObject.SetActive(false);
 
-                Instantiate(InputSystem.instance.Car[PlayerPrefs.GetInt("CarID", 0)], SpawnPoint[s].position, SpawnPoint[s].rotation);
-                GameObject MainCamera = Instantiate(InputSystem.instance.MainCamera);
+                Instantiate(InputSystem.instance.Car[PlayerPrefs.GetInt("CarID", 0)], SpawnPoint[spawn_point_no].position, SpawnPoint[spawn_point_no].rotation);
+                Instantiate(InputSystem.instance.MainCamera);
             }
         }
 
