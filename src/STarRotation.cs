@@ -16,13 +16,13 @@ public class STarRotation : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Star_partical_1_1 = Instantiate(Star_partical_1, new Vector3(0, 0, 0), Quaternion.identity).gameObject;
+        Star_partical_1_1 = Instantiate(Star_partical_1, new Vector3(0, 0, 0), Quaternion.identity);
         Star_partical_1_1.transform.SetParent(this.gameObject.transform);
         Star_partical_1_1.transform.localPosition = new Vector3(0, 0, 0);
         Star_partical_1_1.transform.localRotation = Quaternion.identity;
         Star_partical_1_1.transform.localScale = new Vector3(1, 1, 1);
 
-        Star_partical_2_2 = Instantiate(Star_partical_2, new Vector3(0, 0, 0), Quaternion.identity).gameObject;
+        Star_partical_2_2 = Instantiate(Star_partical_2, new Vector3(0, 0, 0), Quaternion.identity);
         Star_partical_2_2.transform.SetParent(this.gameObject.transform);
         Star_partical_2_2.transform.localPosition = new Vector3(0, 0, 0);
         Star_partical_2_2.transform.localRotation = Quaternion.identity;
@@ -46,7 +46,7 @@ public class STarRotation : MonoBehaviour
             Destroy(Star_partical_1_1);
             Destroy(Star_partical_2_2);
 
-            StarCollect_partical_1 = Instantiate(StarCollect_partical, new Vector3(0, 0, 0), Quaternion.identity).gameObject;
+            StarCollect_partical_1 = Instantiate(StarCollect_partical, new Vector3(0, 0, 0), Quaternion.identity);
             StarCollect_partical_1.transform.SetParent(this.gameObject.transform);
             StarCollect_partical_1.transform.localPosition = new Vector3(0, 0, 0);
             StarCollect_partical_1.transform.localRotation = Quaternion.identity;
