@@ -928,10 +928,10 @@ public class Homemanager : MonoBehaviour
             star_Description_panel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "LEVEL " + (PlayerPrefs.GetInt("LevelID") + 1);
         }
 
-        int x = timerList[PlayerPrefs.GetInt("LevelID")] + 30;
+        int two_star_time = timerList[PlayerPrefs.GetInt("LevelID")] + 30;
         star_Description_panel.transform.GetChild(1).GetChild(0).GetChild(1).GetChild(2).GetChild(0).GetComponent<Text>().text = "Finish time less "+ timerList[PlayerPrefs.GetInt("LevelID")]+ " Seconds";
-        star_Description_panel.transform.GetChild(1).GetChild(0).GetChild(1).GetChild(1).GetChild(0).GetComponent<Text>().text = "Finish time between " + timerList[PlayerPrefs.GetInt("LevelID")] + " to " + x + " Seconds";
-        star_Description_panel.transform.GetChild(1).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = "Finish time more " + x + " Seconds";
+        star_Description_panel.transform.GetChild(1).GetChild(0).GetChild(1).GetChild(1).GetChild(0).GetComponent<Text>().text = "Finish time between " + timerList[PlayerPrefs.GetInt("LevelID")] + " to " + two_star_time + " Seconds";
+        star_Description_panel.transform.GetChild(1).GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = "Finish time more " + two_star_time + " Seconds";
         star_Description_panel.SetActive(true);
 
         print("stare of level"+PlayerPrefs.GetInt("LevelStr"+ PlayerPrefs.GetInt("LevelID"))+"-----"+ PlayerPrefs.GetInt("LevelID"));
